@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace Acme.Gui.Abstractions {
+
+    public abstract class AbstractPanel : MonoBehaviour { }
+}

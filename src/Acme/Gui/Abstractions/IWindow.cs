@@ -1,0 +1,6 @@
+namespace Acme.Gui.Abstractions {
+
+    public interface IWindow<TData> {
+        void Open(TData data);
+    }
+}

@@ -1,0 +1,8 @@
+using Containers.Models;
+
+namespace Containers {
+
+    public interface IStorage {
+        Cell[] Cells { get; }
+    }
+}

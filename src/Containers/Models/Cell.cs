@@ -1,0 +1,6 @@
+namespace Containers.Models {
+
+    public class Cell {
+        public int Count;
+    }
+}

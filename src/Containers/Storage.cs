@@ -1,0 +1,8 @@
+using Containers.Models;
+
+namespace Containers {
+
+    public class Storage : IStorage {
+        public Cell[] Cells { get; set; }
+    }
+}

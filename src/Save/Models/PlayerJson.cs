@@ -1,0 +1,6 @@
+namespace Save.Models {
+
+    public class PlayerJson {
+        public int Dublon { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for Zenject: the interface this project implements.
+namespace Zenject;
+
+public interface IInitializable {
+    void Initialize();
+}
