@@ -70,14 +70,15 @@ public class DublonsManagerTests {
         Action next = null;
         _signals.DublonDelayedSubtract.Fire(10, c => next = c, null, "shop");
         Assert.Equal(40, Saved);
+        _signals.DublonAdd.Fire(10, "chest");
         next();
-        Assert.Equal(30, Saved);
+        Assert.Equal(40, Saved);
         for (int i = 0; i < 3; i++)
             _signals.DublonDelayedSubtract.Fire(10, c => c(), null, "shop");
         Assert.Equal(2, Log.Split("player_spend_20_coins").Length);
         _signals.DublonDelayedSubtract.Fire(20, c => c(), null, "shop");
         Assert.Contains("Popup NotEnoughDublons", Log);
-        Assert.Equal(0, Saved);
+        Assert.Equal(10, Saved);
     }
 
     [Fact]

@@ -128,9 +128,8 @@ namespace Dublons {
             {
                 if (onYes != null)
                     onYes();
-                // The balance is set to the value computed at check time and is not re-read. onYes
-                // runs before this assignment.
-                _player.Dublon = delta;
+                // onYes runs before the deduction, which re-reads the balance.
+                _player.Dublon -= value;
                 if (value != 0)
                     _analyticsRaft.OnDublonSubstract(placement);
                 _analyticsRaft.PlayerSpend20Coins(value);
