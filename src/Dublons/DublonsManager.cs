@@ -154,8 +154,7 @@ namespace Dublons {
 
         private void OpenYesNoPopup() {
             // Choosing yes in the popup opens the bank window.
-            var d = new YesNoPopupManager.Data { Uid = "NotEnoughDublons", OnYes = OpenBank };
-            _transitions.YesNoPopup.Fire(d);
+            _transitions.YesNoPopup.Fire(new YesNoPopupManager.Data { Uid = "NotEnoughDublons", OnYes = OpenBank });
         }
 
         private void OpenBank() {
